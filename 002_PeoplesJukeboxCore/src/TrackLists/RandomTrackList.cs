@@ -1,0 +1,93 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using PeoplesJukebox.Core.Configuration;
+using PeoplesJukebox.Core.MediaItems;
+using PeoplesJukebox.Core.TrackLists.Bases;
+
+namespace PeoplesJukebox.Core.TrackLists
+{
+    /// <summary>
+    /// Plays random tracks. When must-have tracks are configured, one is played after every
+    /// MustHaveTrackFrequency random tracks, in configured order, until they run out.
+    /// </summary>
+    public class RandomTrackList : TrackListBase
+    {
+        private bool _includeMustHaves = false;
+        private int _randomTrackCount = 0;
+        private int _totalTrackCount = 0;
+        private int _mustHaveTrackIndex = 0;
+
+        public RandomTrackList() { }
+
+        public override string Name
+        {
+            get { return "Random"; }
+        }
+
+        public override bool HasTracks
+        {
+            // The list is exhausted only once every catalogue track has been played, going by the
+            // count captured in Load.
+            get { return PlayedTracks.Count < _totalTrackCount; }
+        }
+
+        public override void Load()
+        {
+            base.Load();
+            // This needs the catalogue to be loaded, which Container guarantees by creating it
+            // first.
+            _totalTrackCount = Container.Catalogue.Tracks.Count;
+            _randomTrackCount = 0;
+            _includeMustHaves = RandomTrackListConfiguration.Current != null && 
+                RandomTrackListConfiguration.Current.MustHaveTracks.Count > 0;
+        }
+
+        public List<Track> GetRandomUnplayedTracks(int count)
+        {
+            // The dictionary keyed on track id stops one batch from holding the same track twice.
+            Dictionary<int, Track> tracks = new Dictionary<int, Track>(count);
+            
+            // The loop keeps drawing at random until it has enough unplayed tracks. It stops early
+            // when HasTracks turns false, so the result may hold fewer than count tracks.
+            while (tracks.Count < count && this.HasTracks)
+            {
+                Track track = Container.Catalogue.GetRandomTrack();
+                if (!PlayedTracks.Contains(track.Id) && !tracks.ContainsKey(track.Id))
+                {
+                    tracks.Add(track.Id, track);
+                }
+            }
+            
+            return tracks.Values.ToList();
+        }
+
+        protected override int GetNextTrackId()
+        {
+            int trackId = -1;
+
+            // Must-haves are used in index order, once each. Once the index passes the last
+            // must-have, only random tracks remain.
+            if (_includeMustHaves && 
+                _randomTrackCount >= RandomTrackListConfiguration.Current.MustHaveTrackFrequency && 
+                RandomTrackListConfiguration.Current.MustHaveTracks.Count > _mustHaveTrackIndex)
+            {
+                trackId = GetConfiguredTrackId(RandomTrackListConfiguration.Current.MustHaveTracks, _mustHaveTrackIndex);
+
+                _mustHaveTrackIndex++;
+
+                // reset the random track count after a must have track has been added
+                _randomTrackCount = 0;
+            }
+
+            // if must have track not yet selected, return a random track
+            if (trackId == -1)
+            {
+                trackId = Container.Catalogue.GetRandomTrack().Id;
+                _randomTrackCount++;
+            }
+
+            return trackId;
+        }
+    }
+}
