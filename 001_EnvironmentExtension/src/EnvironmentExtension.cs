@@ -1,3 +1,5 @@
+[assembly: Microsoft.Tools.WindowsInstallerXml.AssemblyDefaultWixExtension(typeof(EnvironmentExtension.EnvironmentExtension))]
+
 namespace EnvironmentExtension
 {
     using Microsoft.Tools.WindowsInstallerXml;
