@@ -4,6 +4,7 @@ using System.Linq;
 using PeoplesJukebox.Core.Configuration;
 using PeoplesJukebox.Core.MediaItems;
 using PeoplesJukebox.Core.TrackLists.Bases;
+using Track = PeoplesJukebox.Core.MediaItems.Track;
 
 namespace PeoplesJukebox.Core.TrackLists
 {
