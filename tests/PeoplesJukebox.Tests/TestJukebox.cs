@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using PeoplesJukebox.Core;
+using PeoplesJukebox.Host;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -15,6 +16,12 @@ namespace PeoplesJukebox.Tests
     /// </summary>
     public static class TestJukebox
     {
+        private static readonly Lazy<Uri> Host = new Lazy<Uri>(() =>
+            {
+                Program.OpenHosts();
+                return Program.BaseAddress;
+            });
+
         static TestJukebox()
         {
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
@@ -38,6 +45,14 @@ namespace PeoplesJukebox.Tests
         public static void Reset()
         {
             PeoplesJukeboxService.Reset();
+        }
+
+        /// <summary>
+        /// Opens the host's services once, at the baseAddress of App.config, and gives that address.
+        /// </summary>
+        public static Uri OpenHost()
+        {
+            return Host.Value;
         }
 
         public static int TrackId(string name)
