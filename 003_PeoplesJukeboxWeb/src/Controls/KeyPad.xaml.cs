@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -29,7 +30,7 @@ namespace PeoplesJukebox.Web.Controls
 
             foreach (string row in Rows)
             {
-                AddRow(row.ToCharArray());
+                AddRow(row.Cast<object>().ToArray());
             }
 
             AddRow(SpaceKey, DeleteKey, ClearKey);
