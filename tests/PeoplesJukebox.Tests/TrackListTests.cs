@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using PeoplesJukebox.Core;
 using Xunit;
 
@@ -56,6 +57,35 @@ namespace PeoplesJukebox.Tests
             // mustHaveTrackFrequency is 1: a must-have comes after one random track at most
             Assert.InRange(random.IndexOf("Heroes"), 0, 1);
             Assert.InRange(random.IndexOf("Changes"), 0, 3);
+        }
+
+        [Fact]
+        public void RandomUnplayedTracks_AskedForMoreThanAreLeft_GivesEachUnplayedTrackOnce()
+        {
+            PeoplesJukeboxService.GetNextTrack();
+
+            var batch = Task.Run(() => Container.RandomTrackList.GetRandomUnplayedTracks(99));
+
+            Assert.True(batch.Wait(10000), "GetRandomUnplayedTracks didn't return");
+            Assert.Equal(Container.Catalogue.Tracks.Select(t => t.Name).Where(n => n != "Hey Jude").OrderBy(n => n),
+                batch.Result.Select(t => t.Name).OrderBy(n => n));
+        }
+
+        [Fact]
+        public void NextTrack_AfterARepeatedRequest_StillBringsEveryOtherTrackOnce()
+        {
+            PeoplesJukeboxService.GetNextTrack();
+            PeoplesJukeboxService.AddSelectedTrack(TestJukebox.TrackId("Hey Jude"));
+            Assert.Equal("Hey Jude", PeoplesJukeboxService.GetNextTrack().Name);
+
+            var played = new List<string>();
+            for (var track = PeoplesJukeboxService.GetNextTrack(); track != null; track = PeoplesJukeboxService.GetNextTrack())
+            {
+                played.Add(track.Name);
+            }
+
+            Assert.Equal(Container.Catalogue.Tracks.Select(t => t.Name).Where(n => n != "Hey Jude").OrderBy(n => n),
+                played.OrderBy(n => n));
         }
     }
 }

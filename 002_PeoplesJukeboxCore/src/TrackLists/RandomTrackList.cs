@@ -29,8 +29,9 @@ namespace PeoplesJukebox.Core.TrackLists
         public override bool HasTracks
         {
             // The list is exhausted only once every catalogue track has been played, going by the
-            // count captured in Load.
-            get { return PlayedTracks.Count < _totalTrackCount; }
+            // count captured in Load. The history is shared with lists that allow repeat play, so
+            // distinct tracks are counted.
+            get { return PlayedTracks.Distinct().Count() < _totalTrackCount; }
         }
 
         public override void Load()
@@ -50,8 +51,8 @@ namespace PeoplesJukebox.Core.TrackLists
             Dictionary<int, Track> tracks = new Dictionary<int, Track>(count);
             
             // The loop keeps drawing at random until it has enough unplayed tracks. It stops early
-            // when HasTracks turns false, so the result may hold fewer than count tracks.
-            while (tracks.Count < count && this.HasTracks)
+            // once the batch holds every unplayed track, so the result may hold fewer than count tracks.
+            while (tracks.Count < count && PlayedTracks.Distinct().Count() + tracks.Count < _totalTrackCount)
             {
                 Track track = Container.Catalogue.GetRandomTrack();
                 if (!PlayedTracks.Contains(track.Id) && !tracks.ContainsKey(track.Id))
