@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Threading;
 using PeoplesJukebox.Core;
+using PeoplesJukebox.Core.Players;
 using Xunit;
 
 namespace PeoplesJukebox.Tests
@@ -24,7 +25,8 @@ namespace PeoplesJukebox.Tests
                 PeoplesJukeboxService.Start();
                 Assert.Equal("Help", PeoplesJukeboxService.GetCurrentTrack().Title);
 
-                while (PeoplesJukeboxService.GetCurrentTrack().Title == "Help" && clock.ElapsedMilliseconds < 5000)
+                // The player's own CurrentTrack changes only once the next sound is playing
+                while (((FMODPlayer) Container.Player).CurrentTrack.Name == "Help" && clock.ElapsedMilliseconds < 5000)
                 {
                     Thread.Sleep(20);
                 }
