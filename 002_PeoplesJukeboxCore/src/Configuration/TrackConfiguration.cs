@@ -86,12 +86,11 @@ namespace PeoplesJukebox.Core.Configuration
         }
 
         /// <summary>
-        /// Despite its name this also calls BaseGet(int), so the position argument is used as an
-        /// ordinal index.
+        /// Looks the track up by its Position key; null when no track has that position.
         /// </summary>
         public Track GetConfiguredTrack(int position)
         {
-            return (Track)BaseGet(position);
+            return (Track)BaseGet((object)position);
         }
     }
 

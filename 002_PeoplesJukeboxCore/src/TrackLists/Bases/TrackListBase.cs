@@ -130,8 +130,9 @@ namespace PeoplesJukebox.Core.TrackLists.Bases
         {
             int trackId = -1;
 
+            // Positions start at one.
             PeoplesJukebox.Core.Configuration.Track configuredTrack = 
-                configuredCollection.GetConfiguredTrack(trackIndex);
+                configuredCollection.GetConfiguredTrack(trackIndex + 1);
 
             if (configuredTrack != null)
             {
