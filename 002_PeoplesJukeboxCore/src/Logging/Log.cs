@@ -157,10 +157,8 @@ namespace PeoplesJukebox.Core.Logging
         /// <param name="args">An optional array of objects to format the message with</param>
         private static void QueueLog(LogLevel level, string messageFormat, params object[] args)
         {
-            // String.Format treats braces as format items, so a plain message containing "{" or
-            // "}" throws here. This is outside the try in WriteLogItem, so the exception reaches
-            // the caller.
-            WriteLogItem(new LogItem() { Level = level, Message = String.Format(messageFormat, args) });
+            // A plain message, given without args, is not formatted, so braces in it stay as text.
+            WriteLogItem(new LogItem() { Level = level, Message = args.Length == 0 ? messageFormat : String.Format(messageFormat, args) });
         }
 
         /// <summary>
