@@ -40,23 +40,27 @@ namespace PeoplesJukebox.Tests
         }
 
         [Fact]
-        public void NextTrack_AfterTheRunningOrder_IsRandomWithoutRepeats_AndAMustHaveAfterEachRandomOne()
+        public void NextTrack_AfterTheRunningOrder_IsRandomWithoutRepeats_AndAMustHaveAfterEachRandomOne_AgainAfterAReset()
         {
-            PeoplesJukeboxService.GetNextTrack();
-            PeoplesJukeboxService.GetNextTrack();
-
-            var random = new List<string>();
-            for (var track = PeoplesJukeboxService.GetNextTrack(); track != null; track = PeoplesJukeboxService.GetNextTrack())
+            for (int round = 0; round < 3; round++)
             {
-                random.Add(track.Name);
-            }
+                TestJukebox.Reset();
+                PeoplesJukeboxService.GetNextTrack();
+                PeoplesJukeboxService.GetNextTrack();
 
-            // every other track once, when the catalogue has run out
-            Assert.Equal(Container.Catalogue.Tracks.Select(t => t.Name).Except(new[] { "Hey Jude", "Help" }).OrderBy(n => n),
-                random.OrderBy(n => n));
-            // mustHaveTrackFrequency is 1: a must-have comes after one random track at most
-            Assert.InRange(random.IndexOf("Heroes"), 0, 1);
-            Assert.InRange(random.IndexOf("Changes"), 0, 3);
+                var random = new List<string>();
+                for (var track = PeoplesJukeboxService.GetNextTrack(); track != null; track = PeoplesJukeboxService.GetNextTrack())
+                {
+                    random.Add(track.Name);
+                }
+
+                // every other track once, when the catalogue has run out
+                Assert.Equal(Container.Catalogue.Tracks.Select(t => t.Name).Except(new[] { "Hey Jude", "Help" }).OrderBy(n => n),
+                    random.OrderBy(n => n));
+                // mustHaveTrackFrequency is 1: a must-have comes after one random track at most
+                Assert.InRange(random.IndexOf("Heroes"), 0, 1);
+                Assert.InRange(random.IndexOf("Changes"), 0, 3);
+            }
         }
 
         [Fact]

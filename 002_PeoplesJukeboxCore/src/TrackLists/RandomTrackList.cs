@@ -41,6 +41,8 @@ namespace PeoplesJukebox.Core.TrackLists
             // first.
             _totalTrackCount = Container.Catalogue.Tracks.Count;
             _randomTrackCount = 0;
+            // The history is cleared, so the must-haves start again from the first.
+            _mustHaveTrackIndex = 0;
             _includeMustHaves = RandomTrackListConfiguration.Current != null && 
                 RandomTrackListConfiguration.Current.MustHaveTracks.Count > 0;
         }
