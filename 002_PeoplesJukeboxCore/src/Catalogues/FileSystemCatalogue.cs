@@ -99,10 +99,11 @@ namespace PeoplesJukebox.Core.Catalogues
         {
             string trackName = Path.GetFileNameWithoutExtension(filename);
 
-            // strip off any track number
-            if (filename.Substring(2, 1) == "_")
+            // strip off any two-digit track number
+            bool numbered = Char.IsDigit(filename, 0) && Char.IsDigit(filename, 1);
+            if (numbered && filename.Substring(2, 1) == "_")
                 trackName = trackName.Substring(3);
-            else if (filename.Substring(2, 2) == ". ")
+            else if (numbered && filename.Substring(2, 2) == ". ")
                 trackName = trackName.Substring(4);
 
             return trackName;
