@@ -42,22 +42,21 @@ namespace PeoplesJukebox.Core.TrackLists
         }
         public bool AddTrack(int trackId)
         {
-            // The Find runs outside syncLock, and the count increment is not locked either.
-            SelectedTrack track = this.TrackList.Find(t => t.TrackId == trackId);
-            if (track != null)
+            lock (syncLock)
             {
-                track.SelectedCount++;
-            }
-            else
-            {
-                track = new SelectedTrack();
-                track.TrackId = trackId;
-                track.SelectedCount = 1;
-                // The time is set only on the first request, so later repeats do not lose their
-                // place among equal counts.
-                track.SelectedTime = DateTime.Now;
-                lock (syncLock)
+                SelectedTrack track = this.TrackList.Find(t => t.TrackId == trackId);
+                if (track != null)
                 {
+                    track.SelectedCount++;
+                }
+                else
+                {
+                    track = new SelectedTrack();
+                    track.TrackId = trackId;
+                    track.SelectedCount = 1;
+                    // The time is set only on the first request, so later repeats do not lose their
+                    // place among equal counts.
+                    track.SelectedTime = DateTime.Now;
                     this.TrackList.Add(track);
                 }
             }
@@ -80,7 +79,10 @@ namespace PeoplesJukebox.Core.TrackLists
                                 select track.TrackId;
 
             // First throws on an empty list, so callers must check HasTracks first.
-            nextTrackId = orderedTracks.First();
+            lock (syncLock)
+            {
+                nextTrackId = orderedTracks.First();
+            }
 
             // remove the track from the list
             if (nextTrackId > -1)
