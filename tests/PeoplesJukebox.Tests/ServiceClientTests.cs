@@ -14,22 +14,24 @@ namespace PeoplesJukebox.Tests
 {
     /// <summary>
     /// The web client's service clients against the host. Silverlight takes the WebClient's base
-    /// address from the .xap's; these subclasses set it to the host's.
+    /// address from the .xap's; these subclasses set each WebClient's to the host's.
     /// </summary>
     public class ServiceClientTests
     {
         private class TestPlayerServiceClient : PlayerServiceClient
         {
-            public TestPlayerServiceClient()
+            protected override void AddEventHandlers()
             {
+                base.AddEventHandlers();
                 Client.BaseAddress = TestJukebox.OpenHost().ToString();
             }
         }
 
         private class TestCatalogueServiceClient : CatalogueServiceClient
         {
-            public TestCatalogueServiceClient()
+            protected override void AddEventHandlers()
             {
+                base.AddEventHandlers();
                 Client.BaseAddress = TestJukebox.OpenHost().ToString();
             }
         }
@@ -48,6 +50,10 @@ namespace PeoplesJukebox.Tests
 
             Assert.Equal(new object[] { TestJukebox.TrackId("Hey Jude"), "Hey Jude", "Alpha Band", "First Album", ItemType.Track },
                 new object[] { track.Id, track.Name, track.ArtistName, track.AlbumName, track.ItemType });
+
+            // a second keystroke while the first search still runs
+            var results = Call(client, () => { client.Search("Fill"); client.Search("Filler"); });
+            Assert.Equal(10, results.Count);
         }
 
         [Fact]

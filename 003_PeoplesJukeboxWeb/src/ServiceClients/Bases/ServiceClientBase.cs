@@ -9,8 +9,8 @@ using PeoplesJukebox.Web.Entities;
 namespace PeoplesJukebox.Web.ServiceClients.Bases
 {
     /// <summary>
-    /// Base for HTTP clients returning media-item XML. Each instance holds one WebClient, so only
-    /// one request is in flight; starting another cancels the earlier one.
+    /// Base for HTTP clients returning media-item XML. Each instance holds one WebClient at a time;
+    /// starting a request while another runs cancels the earlier one and takes a new WebClient.
     /// </summary>
     public abstract class ServiceClientBase
     {
@@ -96,13 +96,16 @@ namespace PeoplesJukebox.Web.ServiceClients.Bases
         }
 
         /// <summary>
-        /// A request still running is cancelled so the new one can replace it.
+        /// A request still running is cancelled so the new one can replace it. The cancelled
+        /// WebClient stays busy until its completion is raised, so the new request takes a new one.
         /// </summary>
         protected void StartDownload(Uri downloadUri)
         {
             if (Client.IsBusy)
             {
                 Client.CancelAsync();
+                RemoveEventHandlers();
+                _client = null;
             }
 
             Client.DownloadStringAsync(downloadUri);
