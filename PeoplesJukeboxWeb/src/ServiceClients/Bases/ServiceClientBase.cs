@@ -137,10 +137,10 @@ namespace PeoplesJukebox.Web.ServiceClients.Bases
             // Matches MediaItem elements at any depth, ordered by Name. A missing Name reads as
             // null, and nulls sort first under the default string comparer.
             var itemsQuery = from item in document.Descendants(
-                                 XName.Get("MediaItem", "http://schemas.datacontract.org/2004/07/PeoplesJukebox.Core.MediaItems.Bases")
+                                 XName.Get("MediaItem", Namespace.MediaItemBases)
                                  )
                              orderby (string)item.Element(
-                            XName.Get("Name", "http://schemas.datacontract.org/2004/07/PeoplesJukebox.Core.MediaItems.Bases")
+                            XName.Get("Name", Namespace.MediaItemBases)
                             )
 
                         select new MediaItem
@@ -148,11 +148,11 @@ namespace PeoplesJukebox.Web.ServiceClients.Bases
                             // A missing Id throws on the int cast, while missing text fields
                             // become null. ItemType is parsed ignoring case and throws on a
                             // missing or unknown value.
-                            Id = (int)item.Element(XName.Get("Id", "http://schemas.datacontract.org/2004/07/PeoplesJukebox.Core.MediaItems.Bases")),
-                            Name = (string)item.Element(XName.Get("Name", "http://schemas.datacontract.org/2004/07/PeoplesJukebox.Core.MediaItems.Bases")),
-                            AlbumName = (string)item.Element(XName.Get("AlbumName", "http://schemas.datacontract.org/2004/07/PeoplesJukebox.Core.MediaItems.Bases")),
-                            ArtistName = (string)item.Element(XName.Get("ArtistName", "http://schemas.datacontract.org/2004/07/PeoplesJukebox.Core.MediaItems.Bases")),
-                            ItemType = (Enums.ItemType)Enum.Parse(typeof(Enums.ItemType), (string)item.Element(XName.Get("ItemType", "http://schemas.datacontract.org/2004/07/PeoplesJukebox.Core.MediaItems.Bases")), true)
+                            Id = (int)item.Element(XName.Get("Id", Namespace.MediaItemBases)),
+                            Name = (string)item.Element(XName.Get("Name", Namespace.MediaItemBases)),
+                            AlbumName = (string)item.Element(XName.Get("AlbumName", Namespace.MediaItemBases)),
+                            ArtistName = (string)item.Element(XName.Get("ArtistName", Namespace.MediaItemBases)),
+                            ItemType = (Enums.ItemType)Enum.Parse(typeof(Enums.ItemType), (string)item.Element(XName.Get("ItemType", Namespace.MediaItemBases)), true)
 
                         };
 
