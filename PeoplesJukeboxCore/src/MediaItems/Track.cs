@@ -34,12 +34,11 @@ namespace PeoplesJukebox.Core.MediaItems
         {
             get
             {
-                // The type is fixed, so the setter ignores its value. It probably exists so the
-                // property can be assigned, for example during serialization.
                 return MediaItemType.Track;
             }
             set
             {
+                // The type is fixed, so the setter ignores its value.
                 ;
             }
         }

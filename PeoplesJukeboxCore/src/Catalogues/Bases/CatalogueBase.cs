@@ -144,8 +144,7 @@ namespace PeoplesJukebox.Core.Catalogues.Bases
 
         protected List<T> GetItemsByParent<T>(int parentId, List<T> items) where T : MediaItem
         {
-            return items.FindAll(i => i.ParentId == parentId)
-                .ConvertAll(i => i);
+            return items.FindAll(i => i.ParentId == parentId);
         }
 
         /// <summary>
